@@ -216,6 +216,7 @@ public class CharacterSelectionController : MonoBehaviour
 
     public void OnGunSelectedButton(int selectedCharacterNumber)
     {
+        PlayerPrefs.SetInt("CarID", selectedCharacterNumber + 1);
         Singleton<GameManager>.Instance.ChangeState(State.LOADING);
         Debug.Log("Hello button is Pressed" + currentCharacterNumber);
     }
@@ -357,6 +358,20 @@ public class CharacterSelectionController : MonoBehaviour
 
     void PurchaseNow()
     {
+        // An equal balance is enough, as for the whistle.
+        if (guiCharacterList[currentCharacterNumber].characterPrice <= Singleton<DataManager>.Instance.TotalCoin)
+        {
+            Singleton<DataManager>.Instance.TotalCoin = Singleton<DataManager>.Instance.TotalCoin - guiCharacterList[currentCharacterNumber].characterPrice;
+            if (textTotalCoin != null)
+            {
+                textTotalCoin.text = Singleton<DataManager>.Instance.TotalCoin.ToString();
+            }
+            PurchaseSucess();
+        }
+        else
+        {
+            freeCoinDialog.SetActive(true);
+        }
     }
 
     /// <summary>
@@ -424,6 +439,13 @@ public class CharacterSelectionController : MonoBehaviour
 
     void SetProgressBarValue()
     {
+        if (isProgressBar)
+        {
+            demageProgressBar.value = guiCharacterList[currentCharacterNumber].demageValue;
+            accuracyProgressBar.value = guiCharacterList[currentCharacterNumber].AccValue;
+            fireRateProgressBar.value = guiCharacterList[currentCharacterNumber].fireRateValue;
+            reloadeProgressBar.value = guiCharacterList[currentCharacterNumber].reloadValue;
+        }
     }
 
     void AddNew()
@@ -726,7 +748,7 @@ public class CharacterSelectionController : MonoBehaviour
             CurrentItemData++;
         }
 
-        CurrentItemData = 1;
+        CurrentItemData = 0;
     }
 
     public void onSelectCharacterButtonClick(int currentNumber)
