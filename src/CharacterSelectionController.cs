@@ -661,6 +661,10 @@ public class CharacterSelectionController : MonoBehaviour
                 if (screenName == ScreenName.BUTTON_SCREEN)
                 {
                     guiCharacter.charaterGameObject.SetActive(false);
+                    if (guiCharacter.isMystricDisableItem)
+                    {
+                        guiCharacter.MystryNguiSprite.SetActive(false);
+                    }
                 }
             }
 
@@ -744,7 +748,11 @@ public class CharacterSelectionController : MonoBehaviour
                 }
             }
             //----------------------- setting item info -------------------
-            SetDirectMystryCharacter(CurrentItemData);
+            // On the button screen an item that is not selected stays hidden.
+            if (screenName != ScreenName.BUTTON_SCREEN || guiCharacter.isItemSelected)
+            {
+                SetDirectMystryCharacter(CurrentItemData);
+            }
             CurrentItemData++;
         }
 

@@ -113,8 +113,7 @@ public class GameTests
 
         Assert.True(items[3].isunlock && items[3].SecondBuyButton.activeSelf && !items[3].firstBuyButton.activeSelf);
         Assert.True(items[0].charaterGameObject.activeSelf);
-        Assert.True(items[4].MystryNguiSprite.activeSelf);
-        Assert.False(items[4].charaterGameObject.activeSelf);
+        Assert.False(items[4].MystryNguiSprite.activeSelf || items[4].charaterGameObject.activeSelf);
 
         selection.SetItemData();
         Assert.True(items[3].isunlock);
