@@ -216,6 +216,7 @@ public class CharacterSelectionController : MonoBehaviour
 
     public void OnGunSelectedButton(int selectedCharacterNumber)
     {
+        Singleton<DataManager>.Instance.SelectedItem = selectedCharacterNumber;
         PlayerPrefs.SetInt("CarID", selectedCharacterNumber + 1);
         Singleton<GameManager>.Instance.ChangeState(State.LOADING);
         Debug.Log("Hello button is Pressed" + currentCharacterNumber);

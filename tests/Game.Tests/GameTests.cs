@@ -174,6 +174,7 @@ public class GameTests
         selection.OnPreviousButtonClick();
         selection.OnItemBuyButtonClick();
         Assert.Equal(4, PlayerPrefs.GetInt("CarID"));
+        Assert.Equal(3, Singleton<DataManager>.Instance.SelectedItem);
         Assert.Equal(State.LOADING, CurrentState);
     }
 
