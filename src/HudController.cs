@@ -24,9 +24,8 @@ public class HudController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        // GetKey is true on every frame the key is held, so this repeats until the key is
-        // released.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only in the frame the key goes down, so a held key pauses once.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Singleton<GameManager>.Instance.ChangeState(State.RESUME_PANEL);
             Time.timeScale = 0f;

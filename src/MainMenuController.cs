@@ -91,8 +91,8 @@ public class MainMenuController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         
-        // Held Escape requests QUIT_PANEL again on every frame.
-        if (Input.GetKey(KeyCode.Escape))
+        // Requests QUIT_PANEL once a press, however long Escape is held.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Singleton<GameManager>.Instance.ChangeState(State.QUIT_PANEL);   
         }

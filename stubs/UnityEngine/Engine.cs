@@ -16,9 +16,12 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static bool GetKey(KeyCode key)
+        /// <summary>
+        /// True only in the first frame that the key is held.
+        /// </summary>
+        public static bool GetKeyDown(KeyCode key)
         {
-            return Engine.HeldKeys.Contains(key);
+            return Engine.HeldKeys.Contains(key) && !Engine.keysHeldLastFrame.Contains(key);
         }
     }
 
@@ -121,6 +124,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<(MonoBehaviour behaviour, string method, double due)> invokes =
             new List<(MonoBehaviour behaviour, string method, double due)>();
+        internal static readonly HashSet<KeyCode> keysHeldLastFrame = new HashSet<KeyCode>();
         internal static double time;
         internal static int? pendingLevel;
 
@@ -172,6 +176,8 @@ namespace UnityEngine
                 invokes.Remove(invoke);
                 Call(invoke.behaviour, invoke.method);
             }
+            keysHeldLastFrame.Clear();
+            keysHeldLastFrame.UnionWith(HeldKeys);
             if (pendingLevel.HasValue)
             {
                 LoadLevel(pendingLevel.Value);
