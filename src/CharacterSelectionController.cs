@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Character selection_ctrlr.
+/// The character selection screen and shop: coins, locked, mystery and review items, stats.
 /// </summary>
 
 
@@ -127,38 +127,38 @@ public class CharacterSelectionController : MonoBehaviour
     public Slider reloadeProgressBar;
 
     /// <summary>
-    /// upgraded_ to buy bullet_price.
+    /// Shows the bullet price.
     /// </summary>
     public Text buyBulletPrice;
 
     /// <summary>
-    /// upgraded_ to label_character_price.
+    /// Shows the character price.
     /// </summary>
     public Text labelCharacterPrice;
 
     /// <summary>
-    /// upgraded_ to text_total_coin.
+    /// Shows the total coins.
     /// </summary>
     public Text textTotalCoin;
 
     public Text whistleInfoText;
     /// <summary>
-    /// upgraded_ to text_total_whistle.
+    /// Shows the total whistles.
     /// </summary>
     public Text textTotalWhistle;
 
     /// <summary>
-    /// upgraded_ to character name in slider screen.
+    /// Shows the character name on the slider screen.
     /// </summary>
     public Text characterName;
 
     /// <summary>
-    /// upgraded_ to price whistle.
+    /// The whistle's price in coins.
     /// </summary>
     public int whistlePrice;
 
     /// <summary>
-    /// upgraded_ to is progress bar.
+    /// Whether the four stats sliders show the current item's values.
     /// </summary>
     public bool isProgressBar;
 
