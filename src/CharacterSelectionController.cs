@@ -736,16 +736,16 @@ public class CharacterSelectionController : MonoBehaviour
                 {
                     if (guiCharacter.isItemSelected)
                     {
-                        guiCharacter.textItemInfo.text = (string.Empty).ToString();
+                        guiCharacter.textItemInfo.text = string.Empty;
                     }
                     else
                     {
-                        guiCharacter.textItemInfo.text = (string.Empty).ToString();
+                        guiCharacter.textItemInfo.text = string.Empty;
                     }
                 }
                 else
                 {
-                    guiCharacter.textItemInfo.text = string.Empty.ToString();
+                    guiCharacter.textItemInfo.text = string.Empty;
                 }
             }
             //----------------------- setting item info -------------------
