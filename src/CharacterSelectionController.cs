@@ -320,7 +320,7 @@ public class CharacterSelectionController : MonoBehaviour
         {
             if (guiCharacterList[num].isunlock || guiCharacterList[num].isFree)
             {
-                guiCharacterList[num].MystryNguiSprite.gameObject.SetActive(false);
+                guiCharacterList[num].MystryNguiSprite.SetActive(false);
                 guiCharacterList[num].charaterGameObject.SetActive(true);
                 return;
             }
@@ -332,7 +332,7 @@ public class CharacterSelectionController : MonoBehaviour
         {
             if (!guiCharacterList[num].isunlock || !guiCharacterList[num].isFree)
             {
-                guiCharacterList[num].MystryNguiSprite.gameObject.SetActive(true);
+                guiCharacterList[num].MystryNguiSprite.SetActive(true);
                 guiCharacterList[num].charaterGameObject.SetActive(false);
                 Debug.Log("mystry Disable ");
                 return;
